@@ -1,0 +1,125 @@
+// The start, standing in for the Unity engine's part: it builds the scenes in code (Unity loads them
+// from scene files), runs the frame loop and turns typed commands into presses, a touch, keys and hits.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+public static class Program {
+
+	static List<GameObject> panels = new List<GameObject> ();
+
+	public static void Main ()
+	{
+		Console.WriteLine (Start ());
+		string line;
+		while (!Application.quit && (line = Console.ReadLine ()) != null)
+			Console.WriteLine (Command (line));
+	}
+
+	/// <summary>Launches the game: loads the Menu scene and runs its first frame.</summary>
+	public static string Start ()
+	{
+		Engine.build = Build;
+		SceneManager.LoadScene ("Menu");
+		Engine.Frame ();
+		return Status ();
+	}
+
+	/// <summary>Runs one typed command and tells what a player sees then.</summary>
+	public static string Command (string line)
+	{
+		var words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0)
+			return Status ();
+		switch (words [0]) {
+		case "wait":
+			for (int frames = (int) Math.Round (double.Parse (words [1], CultureInfo.InvariantCulture) / Engine.frameTime); frames > 0; frames--)
+				Engine.Frame ();
+			return Status ();
+		case "touch":
+			Input.mousePosition = new Vector3 (float.Parse (words [1], CultureInfo.InvariantCulture), float.Parse (words [2], CultureInfo.InvariantCulture), 0);
+			Engine.Frame ();
+			return Status ();
+		case "escape":
+			Input.keyDown = KeyCode.Escape;
+			Engine.Frame ();
+			Input.keyDown = null;
+			return Status ();
+		}
+		var args = words.Skip (1).Select (word => (object) int.Parse (word)).ToArray ();
+		foreach (var behaviour in Engine.Behaviours ()) {
+			var handler = behaviour.GetType ().GetMethod (words [0], BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+			if (handler != null && handler.GetParameters ().Length == args.Length) {
+				handler.Invoke (behaviour, args);
+				Engine.Frame ();
+				return Status ();
+			}
+		}
+		return "No button " + words [0] + " on screen";
+	}
+
+	/// <summary>The scene, the panels shown, the texts and pictures on screen, the volume and the saved coins.</summary>
+	static string Status ()
+	{
+		var seen = new List<string> { Application.loadedLevelName };
+		foreach (var g in Engine.Active ()) {
+			if (panels.Contains (g))
+				seen.Add ("[" + g.name + "]");
+			var text = g.GetComponent<Text> ();
+			var image = g.GetComponent<Image> ();
+			if (text != null)
+				seen.Add (g.name + ": " + text.text);
+			if (image != null)
+				seen.Add (g.name + ": " + (image.sprite != null ? image.sprite.name : image.fillAmount.ToString ("0.00", CultureInfo.InvariantCulture)));
+		}
+		seen.Add ("volume " + AudioListener.volume);
+		seen.Add ("saved coins " + PlayerPrefs.GetInt (GameManager.TotalCoin));
+		return string.Join (" | ", seen);
+	}
+
+	static GameObject Make (string name, GameObject parent = null, bool active = true)
+	{
+		var made = new GameObject (name);
+		if (parent == null)
+			Engine.roots.Add (made);
+		else
+			made.transform.parent = parent.transform;
+		made.SetActive (active);
+		return made;
+	}
+
+	static GameObject Panel (string name, GameObject parent, bool active)
+	{
+		var panel = Make (name, parent, active);
+		panels.Add (panel);
+		return panel;
+	}
+
+	/// <summary>Builds a scene as it stands in the editor, with blank sprites.</summary>
+	static void Build (string scene)
+	{
+		panels.Clear ();
+		Make ("adADS").AddComponent<AD_Balloons> ();
+		if (scene != "Menu")
+			return;
+		Make ("GameManager").AddComponent<GameManager> ();
+		var main = Panel ("Main menu", Make ("Menu"), true);
+		var menu = main.AddComponent<MEnu> ();
+		menu.ON_Sounded = new Sprite { name = "Sound on" };
+		menu.Off_ClickSounded = new Sprite { name = "Sound off" };
+		Make ("Sounder", main).AddComponent<Image> ();
+		menu.cointxt = Make ("Coins", main).AddComponent<Text> ();
+		menu.Loadingss = Panel ("Loading", null, true);
+		Panel ("Exit", Make ("UIGM"), false).AddComponent<UIgms> ();
+		var reward = Panel ("Reward video", Make ("Reward Vid"), false);
+		var video = reward.AddComponent<ShoW_vide_COin> ();
+		video.loadingTime = 3;
+		video.loadingBar = Make ("Bar", reward).AddComponent<Image> ();
+		video.LoadingMSG = Panel ("No video ready", reward, false);
+	}
+}
