@@ -50,6 +50,14 @@ public static class Program {
 			Engine.Frame ();
 			Input.keyDown = null;
 			return Status ();
+		case "hit":
+			var obstacle = GameObject.Find ("Obstacle(Clone)");
+			var balloon = Engine.Behaviours ().OfType<Balloons> ().FirstOrDefault ();
+			if (obstacle == null || balloon == null)
+				return "Nothing to hit";
+			Engine.Send (balloon, "OnCollisionEnter2D", new Collision2D { gameObject = obstacle });
+			Engine.Frame ();
+			return Status ();
 		}
 		var args = words.Skip (1).Select (word => (object) int.Parse (word)).ToArray ();
 		foreach (var behaviour in Engine.Behaviours ()) {
@@ -72,10 +80,16 @@ public static class Program {
 				seen.Add ("[" + g.name + "]");
 			var text = g.GetComponent<Text> ();
 			var image = g.GetComponent<Image> ();
+			var picture = g.GetComponent<SpriteRenderer> ();
+			var body = g.GetComponent<Rigidbody2D> ();
 			if (text != null)
 				seen.Add (g.name + ": " + text.text);
 			if (image != null)
 				seen.Add (g.name + ": " + (image.sprite != null ? image.sprite.name : image.fillAmount.ToString ("0.00", CultureInfo.InvariantCulture)));
+			if (picture != null && picture.enabled)
+				seen.Add (g.name + ": " + picture.sprite.name);
+			if (body != null)
+				seen.Add (g.name + " at " + body.position.x.ToString (CultureInfo.InvariantCulture) + ", " + body.position.y.ToString (CultureInfo.InvariantCulture));
 		}
 		seen.Add ("volume " + AudioListener.volume);
 		seen.Add ("saved coins " + PlayerPrefs.GetInt (GameManager.TotalCoin));
@@ -105,8 +119,32 @@ public static class Program {
 	{
 		panels.Clear ();
 		Make ("adADS").AddComponent<AD_Balloons> ();
-		if (scene != "Menu")
+		if (scene == "Game") {
+			var player = Make ("Player");
+			var playing = player.AddComponent<playerScripts> ();
+			playing.rb = player.AddComponent<Rigidbody2D> ();
+			playing.scortxt = Make ("Score", player).AddComponent<Text> ();
+			playing.LvLtxt = Make ("Level", player).AddComponent<Text> ();
+			var balloon = Make ("Balloon");
+			balloon.AddComponent<SpriteRenderer> ();
+			balloon.AddComponent<AudioSource> ();
+			var balloons = balloon.AddComponent<Balloons> ();
+			balloons.balloons = Enumerable.Range (0, 9).Select (number => new Sprite { name = "balloon " + number }).ToArray ();
+			balloons.GetPositionOBj = Make ("Position", balloon);
+			balloons.OrangeParticle = new GameObject ("Orange particle");
+			balloons.GreenParticle = new GameObject ("Green particle");
+			balloons.BlueParticle = new GameObject ("Blue particle");
+			var spawner = Make ("SpanObjet").AddComponent<SpanObjet> ();
+			spawner.Obstacle = new GameObject ("Obstacle") { tag = "Obstacle" };
+			spawner.FirstTime = 2;
+			var circles = Make ("SpanCircle").AddComponent<SpanCircle> ();
+			circles.Obstacle = new GameObject ("Circle") { tag = "Obstacle" };
+			circles.FirstTime = 3;
+			var camera = Make ("Main Camera");
+			camera.tag = "MainCamera";
+			camera.AddComponent<Camera> ();
 			return;
+		}
 		Make ("GameManager").AddComponent<GameManager> ();
 		var main = Panel ("Main menu", Make ("Menu"), true);
 		var menu = main.AddComponent<MEnu> ();

@@ -82,6 +82,7 @@ public class MEnu : MonoBehaviour {
 			Loadingss.SetActive (true);
 			playbtnbool = false;
 			gameObject.SetActive (false);
+			SceneManager.LoadScene ("Game");
 		}
 	}
 	public void OnRateus()

@@ -33,6 +33,7 @@ public class SpanObjet : MonoBehaviour {
 
 			public void cansel_Repeating()
 	{
+		StopAllCoroutines ();
 	}
 
 

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -11,14 +13,19 @@ using Xunit;
 
 public class MenuTests {
 
+	/// <summary>Every static of the scripts and the engine as a new process has it.</summary>
+	static Dictionary<FieldInfo, object> first;
+
 	/// <summary>A launch of the example as a new process would be: the scripts' and engine's statics
 	/// start over, PlayerPrefs reads this test's own file (kept from the last launch when again is
 	/// set), and what the game prints is caught.</summary>
 	internal static StringWriter Launch (bool again = false, [CallerMemberName] string test = "")
 	{
-		foreach (var type in typeof (MEnu).Assembly.GetTypes ().Concat (typeof (GameObject).Assembly.GetTypes ()))
-			if (!type.IsGenericTypeDefinition)
-				type.TypeInitializer?.Invoke (null, null);
+		first ??= typeof (MEnu).Assembly.GetTypes ().Concat (typeof (GameObject).Assembly.GetTypes ())
+			.SelectMany (type => type.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+			.Where (field => !field.IsLiteral && !field.IsInitOnly).ToDictionary (field => field, field => field.GetValue (null));
+		foreach (var pair in first)
+			pair.Key.SetValue (null, pair.Value);
 		PlayerPrefs.path = Path.Combine (Path.GetTempPath (), test + ".prefs");
 		if (!again)
 			File.Delete (PlayerPrefs.path);
