@@ -153,6 +153,7 @@ public static class Program {
 		Make ("Sounder", main).AddComponent<Image> ();
 		menu.cointxt = Make ("Coins", main).AddComponent<Text> ();
 		menu.Loadingss = Panel ("Loading", null, true);
+		Panel ("Balloon choice", Make ("BalloonChoice"), false).AddComponent<Balloons_Chooser> ();
 		Panel ("Exit", Make ("UIGM"), false).AddComponent<UIgms> ();
 		var reward = Panel ("Reward video", Make ("Reward Vid"), false);
 		var video = reward.AddComponent<ShoW_vide_COin> ();

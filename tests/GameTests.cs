@@ -64,4 +64,19 @@ public class GameTests {
 		Assert.StartsWith ("Menu | [Main menu] | Sounder: Sound on | Coins: $ 61", Program.Command ("wait 0.2"));
 		Assert.Equal (0, playerScripts.score);
 	}
+
+	[Fact]
+	public void ChosenBalloonShowsInTheNextGame ()
+	{
+		var printed = Launch ();
+		Assert.StartsWith ("Menu | [Balloon choice]", Program.Command ("balloon_Choice"));
+		Assert.Contains ("Ad video", printed.ToString ());
+		Assert.StartsWith ("Menu | [Main menu]", Program.Command ("OnBalloonclick 3"));
+		Assert.StartsWith ("Menu | [Main menu]", Program.Command ("balloon_Choice"));
+		Program.Command ("OnClickPlay");
+		Assert.Contains ("Balloon: balloon 3", Program.Command ("wait 0.1"));
+		Program.Command ("hit");
+		Program.Command ("wait 5");
+		Assert.StartsWith ("Menu | [Balloon choice]", Program.Command ("balloon_Choice"));
+	}
 }
