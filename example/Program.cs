@@ -43,32 +43,38 @@ public static class Program {
 			return Status ();
 		case "touch":
 			Input.mousePosition = new Vector3 (float.Parse (words [1], CultureInfo.InvariantCulture), float.Parse (words [2], CultureInfo.InvariantCulture), 0);
-			Engine.Frame ();
-			return Status ();
+			break;
 		case "escape":
 			Input.keyDown = KeyCode.Escape;
-			Engine.Frame ();
-			Input.keyDown = null;
-			return Status ();
+			break;
 		case "hit":
 			var obstacle = GameObject.Find ("Obstacle(Clone)");
 			var balloon = Engine.Behaviours ().OfType<Balloons> ().FirstOrDefault ();
 			if (obstacle == null || balloon == null)
 				return "Nothing to hit";
 			Engine.Send (balloon, "OnCollisionEnter2D", new Collision2D { gameObject = obstacle });
-			Engine.Frame ();
-			return Status ();
+			break;
+		default:
+			if (!Press (words [0], words.Skip (1).Select (word => (object) int.Parse (word)).ToArray ()))
+				return "No button " + words [0] + " on screen";
+			break;
 		}
-		var args = words.Skip (1).Select (word => (object) int.Parse (word)).ToArray ();
+		Engine.Frame ();
+		Input.keyDown = null;
+		return Status ();
+	}
+
+	/// <summary>Calls the handler, as a button wired to it would, on the first active script that has it.</summary>
+	static bool Press (string handler, object [] args)
+	{
 		foreach (var behaviour in Engine.Behaviours ()) {
-			var handler = behaviour.GetType ().GetMethod (words [0], BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-			if (handler != null && handler.GetParameters ().Length == args.Length) {
-				handler.Invoke (behaviour, args);
-				Engine.Frame ();
-				return Status ();
+			var method = behaviour.GetType ().GetMethod (handler, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+			if (method != null && method.GetParameters ().Length == args.Length) {
+				method.Invoke (behaviour, args);
+				return true;
 			}
 		}
-		return "No button " + words [0] + " on screen";
+		return false;
 	}
 
 	/// <summary>The scene, the panels shown, the texts and pictures on screen, the volume and the saved coins.</summary>
