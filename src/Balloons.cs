@@ -21,33 +21,33 @@ public class Balloons : MonoBehaviour {
 	void Start () {
 		Advertisement.Initialize ("YOUR_UNITY_ADS_GAME_ID");
 		print ("Other Object touch You Lose" + gameObject.name);
-		// SelectedGUNNumber n needs balloons to hold at least n+1 sprites. Values outside 0 to 8
+		// SelectedBalloonNumber n needs balloons to hold at least n+1 sprites. Values outside 0 to 8
 		// keep the prefab's own sprite.
-		if (GameManager.SelectedGUNNumber == 0) 
+		if (GameManager.SelectedBalloonNumber == 0) 
 		{
 			gameObject.GetComponent<SpriteRenderer> ().sprite = balloons [0];
-		}if (GameManager.SelectedGUNNumber == 1) 
+		}if (GameManager.SelectedBalloonNumber == 1) 
 		{
 			gameObject.GetComponent<SpriteRenderer> ().sprite = balloons [1];
-		}if (GameManager.SelectedGUNNumber == 2) 
+		}if (GameManager.SelectedBalloonNumber == 2) 
 		{
 			gameObject.GetComponent<SpriteRenderer> ().sprite = balloons [2];
-		}if (GameManager.SelectedGUNNumber == 3) 
+		}if (GameManager.SelectedBalloonNumber == 3) 
 		{
 			gameObject.GetComponent<SpriteRenderer> ().sprite = balloons [3];
-		}if (GameManager.SelectedGUNNumber == 4) 
+		}if (GameManager.SelectedBalloonNumber == 4) 
 		{
 			gameObject.GetComponent<SpriteRenderer> ().sprite = balloons [4];
-		}if (GameManager.SelectedGUNNumber == 5) 
+		}if (GameManager.SelectedBalloonNumber == 5) 
 		{
 			gameObject.GetComponent<SpriteRenderer> ().sprite = balloons [5];
-		}if (GameManager.SelectedGUNNumber == 6) 
+		}if (GameManager.SelectedBalloonNumber == 6) 
 		{
 			gameObject.GetComponent<SpriteRenderer> ().sprite = balloons [6];
-		}if (GameManager.SelectedGUNNumber == 7) 
+		}if (GameManager.SelectedBalloonNumber == 7) 
 		{
 			gameObject.GetComponent<SpriteRenderer> ().sprite = balloons [7];
-		}if (GameManager.SelectedGUNNumber == 8) 
+		}if (GameManager.SelectedBalloonNumber == 8) 
 		{
 			gameObject.GetComponent<SpriteRenderer> ().sprite = balloons [8];
 		}

@@ -7,7 +7,7 @@ public class Balloons_Chooser : MonoBehaviour {
 	/// </summary>
 	public void OnBalloonclick(int number)
 	{
-		GameManager.SelectedGUNNumber = number;
+		GameManager.SelectedBalloonNumber = number;
 		GameObject.Find ("Menu").transform.GetChild (0).gameObject.SetActive (true);
 		gameObject.SetActive (false);
 	}

@@ -29,7 +29,7 @@ public class GameManager : MonoBehaviour {
 	/// <summary>
 	/// Static, so the choice lasts across scene loads but not across app restarts.
 	/// </summary>
-	public static int SelectedGUNNumber = 0;
+	public static int SelectedBalloonNumber = 0;
 	public static string TotalCoin = RiseUS+ "Rise_Go_UP_Total coin Strore";
 
 
