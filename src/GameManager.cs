@@ -52,14 +52,14 @@ public class GameManager : MonoBehaviour {
 	else if (PlayerPrefs.GetInt (RiseFirstClickStore) == 0)
 		{
 			PlayerPrefs.SetInt (RiseFirstClickStore, 1);
-			CAllZoogad ();
+			UnlockAll ();
 		}
 		PlayerPrefs.Save ();
 	}
 	/// <summary>
 	/// Sets keys All_Rise2 to All_Rise9 to 1.
 	/// </summary>
-	void CAllZoogad()
+	void UnlockAll()
 	{
 		PlayerPrefs.SetInt (All_Rise2, 1);
 		PlayerPrefs.SetInt (All_Rise3, 1);

@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 
 public class MEnu : MonoBehaviour {
 
-	Transform GettingTranfromt;
+	Transform menuTransform;
 	public Sprite ON_Sounded;
 	public Sprite Off_ClickSounded;
 	/// <summary>
@@ -25,14 +25,14 @@ public class MEnu : MonoBehaviour {
 
 		// Must be cached before SoundSetAudioToggle, which looks up the "Sounder" child through
 		// it.
-		GettingTranfromt = gameObject.transform;
-		Balloons_Clickerchecker ();
+		menuTransform = gameObject.transform;
+		SoundOnFirstLaunch ();
 		SoundSetAudioToggle ();
 	}
 	/// <summary>
 	/// On first launch SoundToggleRise reads 0, so the single toggle stores 1 and sound starts on.
 	/// </summary>
-	void Balloons_Clickerchecker()
+	void SoundOnFirstLaunch()
 	{
 		if  (PlayerPrefs.GetInt (GameManager.First_SoundCliker ) == 1)
 		{
@@ -52,10 +52,10 @@ public class MEnu : MonoBehaviour {
 		if (PlayerPrefs.GetInt (GameManager.SoundToggleRise) == 1 ) {
 
 			AudioListener.volume = 1;
-			GettingTranfromt.Find ("Sounder").GetComponent<Image> ().sprite = ON_Sounded;
+			menuTransform.Find ("Sounder").GetComponent<Image> ().sprite = ON_Sounded;
 		} else {
 			AudioListener.volume = 0;
-			GettingTranfromt.Find ("Sounder").GetComponent<Image> ().sprite = Off_ClickSounded;
+			menuTransform.Find ("Sounder").GetComponent<Image> ().sprite = Off_ClickSounded;
 		}
 	}
 	public void OnClickAudioToggle()
@@ -64,11 +64,11 @@ public class MEnu : MonoBehaviour {
 			
 			AudioListener.volume = 0;
 			PlayerPrefs.SetInt (GameManager.SoundToggleRise, 0);
-			GettingTranfromt.Find ("Sounder").GetComponent<Image> ().sprite = Off_ClickSounded;
+			menuTransform.Find ("Sounder").GetComponent<Image> ().sprite = Off_ClickSounded;
 		} else if (PlayerPrefs.GetInt (GameManager.SoundToggleRise) == 0) {
 			AudioListener.volume = 1;
 			PlayerPrefs.SetInt (GameManager.SoundToggleRise, 1);
-			GettingTranfromt.Find ("Sounder").GetComponent<Image> ().sprite = ON_Sounded;
+			menuTransform.Find ("Sounder").GetComponent<Image> ().sprite = ON_Sounded;
 
 		}
 		PlayerPrefs.Save ();

@@ -64,7 +64,7 @@ public class ShoW_vide_COin : MonoBehaviour {
 	{
 		ShowRewardedAd (); 
 	}
-	void CoinPurches()
+	void AddRewardCoins()
 	{
 		// Only called after a finished video, and each one adds 500 coins to the saved total.
 		int WthAdd = PlayerPrefs.GetInt (GameManager.TotalCoin) + 500;
@@ -109,7 +109,7 @@ public class ShoW_vide_COin : MonoBehaviour {
 		case ShowResult.Finished:
 			Debug.Log("The ad was successfully shown.");
 			
-		CoinPurches ();
+		AddRewardCoins ();
 			break;
 		case ShowResult.Skipped:
 			Debug.Log("The ad was skipped before reaching the end.");
