@@ -83,8 +83,7 @@ public class Balloons : MonoBehaviour {
 	void GameOVerCheck()
 	{
 		// A missing key reads as 0. For example, stored 1200 plus a score of 340 saves 1540.
-		int checkeroflevle = PlayerPrefs.GetInt (GameManager.TotalCoin) + playerScripts.score;
-		PlayerPrefs.SetInt (GameManager.TotalCoin, checkeroflevle);
+		PlayerPrefs.SetInt (GameManager.TotalCoin, PlayerPrefs.GetInt (GameManager.TotalCoin) + playerScripts.score);
 		PlayerPrefs.Save ();
 	}
 

@@ -87,10 +87,8 @@ public class MEnu : MonoBehaviour {
 	}
 	public void OnRateus()
 	{
-		string strApplicationId;
-		strApplicationId = GameManager.RiseUS;
 		// The app id is the same prefix that GameManager uses for save keys.
-		Application.OpenURL ("market://details?id=" + strApplicationId);
+		Application.OpenURL ("market://details?id=" + GameManager.RiseUS);
 	}
 	public void privacy_Policy()
 	{

@@ -67,8 +67,7 @@ public class ShoW_vide_COin : MonoBehaviour {
 	void AddRewardCoins()
 	{
 		// Only called after a finished video, and each one adds 500 coins to the saved total.
-		int WthAdd = PlayerPrefs.GetInt (GameManager.TotalCoin) + 500;
-		PlayerPrefs.SetInt (GameManager.TotalCoin, WthAdd);
+		PlayerPrefs.SetInt (GameManager.TotalCoin, PlayerPrefs.GetInt (GameManager.TotalCoin) + 500);
 		PlayerPrefs.Save ();
 		OnNoclick ();
 
@@ -80,7 +79,7 @@ public class ShoW_vide_COin : MonoBehaviour {
 		{
 			var options = new ShowOptions { resultCallback = HandleShowResult };
 			Advertisement.Show("rewardedVideo", options);
-			LoadingMSG.gameObject.SetActive (false);
+			LoadingMSG.SetActive (false);
 			print ("FAlse");
 
 		}
@@ -88,7 +87,7 @@ public class ShoW_vide_COin : MonoBehaviour {
 		{
 
 			// With no ad ready, the message shows and the panel returns to the menu after 1.5 s.
-			LoadingMSG.gameObject.SetActive (true);
+			LoadingMSG.SetActive (true);
 			print ("true");
 			StartCoroutine (BackToMM ());
 		}

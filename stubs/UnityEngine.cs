@@ -39,7 +39,6 @@ namespace UnityEngine {
 			this.name = name;
 			transform = AddComponent<Transform> ();
 		}
-		public GameObject gameObject => this;
 		public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		public T AddComponent<T> () where T : Component, new ()
 		{
